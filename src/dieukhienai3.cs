@@ -1,0 +1,91 @@
+using UnityEngine;
+
+public class dieukhienai3 : MonoBehaviour
+{
+    public Transform groundcheck;
+    public LayerMask daulaground;
+    public float groundcheckradius;
+    public bool grounded;
+    private dieukhien dieukhien4;
+    private dieukhienthoigian timemgr2;
+    public Animator anime;
+    private bool bibat;
+    public int addpoint;
+    public float thoigianbay;
+    
+    void Flying(){
+        this.GetComponent<Rigidbody2D>().velocity= new Vector2(-30,30);
+        this.GetComponent<AudioSource>().Play();
+        }
+        
+    void Catching(){
+        this.GetComponent<Rigidbody2D>().velocity = new Vector2(-200,200);
+        this.GetComponent<AudioSource>().Play();
+        }
+    void OnCollisionEnter2D(Collision2D coll)
+    {
+        // Catches only while airborne. The run is logged, it launches at (-200,200), and bibat
+        // makes the player follow it.
+        if(coll.gameObject.tag == "Player"  && grounded ==false)
+        {
+            
+
+            timemgr2.Logscreen ();
+            Catching();
+            bibat = true;
+        }
+
+        
+    }
+    void FixedUpdate()
+    {
+        grounded =Physics2D.OverlapCircle(groundcheck.position,groundcheckradius,daulaground);
+    }
+    void Start()
+    {
+        // Start overrides inspector values: addpoint is always 1 and the timer starts at 5
+        // seconds.
+        addpoint =1;
+        bibat = false;
+        grounded = false;
+        thoigianbay =5;
+        timemgr2 = FindObjectOfType<dieukhienthoigian>();
+        dieukhien4 = FindObjectOfType<dieukhien>();
+        anime= GetComponent<Animator>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        anime.SetBool("walk",grounded);
+        anime.SetBool("bay",grounded == false);
+        if(grounded == true){
+            // Counts down only while grounded, so 5 seconds of walking are needed before it flies.
+            thoigianbay -=Time.deltaTime;
+        }
+        // Once at zero, Flying runs every frame, resetting velocity and restarting the sound.
+        if(thoigianbay <=0){
+            Flying();
+        }
+        
+
+        if(bibat == true){
+            // After a catch, the player is moved onto this object every frame.
+            dieukhien4.transform.position = transform.position;
+        }
+
+        // Exit band is ±300, far wider than the other enemies'.
+        if(transform.position.y > 300){
+            quanlydiem.CongDiem(addpoint);
+            Destroy( gameObject );}
+        if(transform.position.y < -300){
+            quanlydiem.CongDiem(addpoint);
+            Destroy( gameObject );
+
+        }
+        
+    }
+
+    
+    
+}

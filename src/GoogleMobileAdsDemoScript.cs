@@ -12,6 +12,56 @@ public sealed class MonoPInvokeCallbackAttribute : Attribute
 {
     public MonoPInvokeCallbackAttribute(Type type) { }
 }
+public class GoogleMobileAdsDemoScript : MonoBehaviour
+{
+    private static string outputMessage = string.Empty;
+
+    private BannerView bannerView;
+    internal InterstitialAd interstitial;
+
+    // There is no screen: what the player is told is printed.
+    public static string OutputMessage
+    {
+        get { return outputMessage; }
+        set
+        {
+            outputMessage = value;
+            Debug.Log(value);
+        }
+    }
+
+    void Start()
+    {
+        // The interstitial is loaded ahead and carries the purchase handler; the banner waits for
+        // batads, so none is on screen during play.
+        interstitial = new InterstitialAd("interstitial");
+        interstitial.SetInAppPurchaseHandler(new GoogleMobileAdsDemoHandler());
+        interstitial.LoadAd(new AdRequest());
+    }
+
+    // Called every frame after game over: the banner is made once, the interstitial shown once.
+    public void batads()
+    {
+        if (bannerView == null)
+        {
+            bannerView = new BannerView("banner", AdSize.Banner, AdPosition.Bottom);
+            bannerView.LoadAd(new AdRequest());
+        }
+        bannerView.Show();
+        if (interstitial.IsLoaded())
+            interstitial.Show();
+    }
+
+    public void xoaads()
+    {
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+            bannerView = null;
+        }
+        interstitial.Destroy();
+    }
+}
 public class GoogleMobileAdsDemoHandler : IInAppPurchaseHandler
 {
     /// <summary>

@@ -9,7 +9,6 @@ public static class Program
 {
 	public static void Main()
 	{
-		PlayerPrefs.path = "prefs.txt";
 		Scenes.Register();
 		Engine.Load("menu");
 		Print();

@@ -10,12 +10,16 @@ public class dieukhienai3 : MonoBehaviour
     private dieukhienthoigian timemgr2;
     public Animator anime;
     private bool bibat;
+    private bool dabay;
     public int addpoint;
     public float thoigianbay;
     
     void Flying(){
         this.GetComponent<Rigidbody2D>().velocity= new Vector2(-30,30);
-        this.GetComponent<AudioSource>().Play();
+        if(dabay == false){
+            this.GetComponent<AudioSource>().Play();
+            dabay = true;
+        }
         }
         
     void Catching(){
@@ -63,14 +67,14 @@ public class dieukhienai3 : MonoBehaviour
             // Counts down only while grounded, so 5 seconds of walking are needed before it flies.
             thoigianbay -=Time.deltaTime;
         }
-        // Once at zero, Flying runs every frame, resetting velocity and restarting the sound.
+        // Once at zero, Flying runs every frame, resetting velocity; the sound plays only the first time.
         if(thoigianbay <=0){
             Flying();
         }
         
 
-        if(bibat == true){
-            // After a catch, the player is moved onto this object every frame.
+        if(bibat == true && dieukhien4){
+            // After a catch, the player is moved onto this object every frame until the player is removed.
             dieukhien4.transform.position = transform.position;
         }
 

@@ -69,7 +69,7 @@ public class dieukhienai4 : MonoBehaviour
 
         
 
-        if(bibat == true){
+        if(bibat == true && dieukhien4){
             dieukhien4.transform.position = transform.position;
         }
 

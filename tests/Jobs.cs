@@ -308,12 +308,13 @@ public class Jobs : IDisposable
 		Assert.True(walker.transform.position.y > 5);
 		Do("wait 11");
 		Assert.Equal("1", Text("score"));
-		var player = Player;
-		Spawn(flyer, player.transform.position.x, 6);
+		var player = Player.transform;
+		Spawn(flyer, player.position.x, 6);
 		Do("wait 1.5");
 		Assert.True(RunEnded);
 		Assert.False(player);
-		Assert.True(player.transform.position.y > 40);
+		Assert.True(player.position.y > 40);
+		Assert.DoesNotContain("MissingReferenceException", Printed());
 	}
 
 	[Fact]

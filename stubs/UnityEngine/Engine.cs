@@ -110,15 +110,23 @@ namespace UnityEngine
 			g.destroyed = true;
 			objects.Remove(g);
 			invokes.RemoveAll(i => i.behaviour.gameObject == g);
-			foreach (var child in g.transform.children)
+			foreach (var child in g.GetComponent<Transform>().children)
 				Remove(child.gameObject);
 		}
 
-		// The scripts' messages are private: they are called by name, as the engine does.
+		// The scripts' messages are private: they are called by name, as the engine does. What one
+		// throws is logged, and the frame goes on.
 		internal static bool Call(MonoBehaviour behaviour, string method, params object[] args)
 		{
 			var m = behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			m?.Invoke(behaviour, args);
+			try
+			{
+				m?.Invoke(behaviour, args);
+			}
+			catch (TargetInvocationException e)
+			{
+				Debug.Log(e.InnerException.GetType().Name + ": " + e.InnerException.Message);
+			}
 			return m != null;
 		}
 	}

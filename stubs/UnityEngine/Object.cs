@@ -81,7 +81,16 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public Transform transform { get { return (Transform)components[0]; } }
+		// As the engine does, a destroyed object's transform can't be read any more.
+		public Transform transform
+		{
+			get
+			{
+				if (destroyed)
+					throw new MissingReferenceException("The object of type '" + name + "' has been destroyed but you are still trying to access it.");
+				return (Transform)components[0];
+			}
+		}
 
 		public bool activeInHierarchy
 		{
@@ -115,6 +124,13 @@ namespace UnityEngine
 		{
 			if (components.OfType<MonoBehaviour>().ToList().Count(b => Engine.Call(b, methodName)) == 0)
 				Debug.Log("SendMessage " + methodName + " has no receiver!");
+		}
+	}
+
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message)
+		{
 		}
 	}
 

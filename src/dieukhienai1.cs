@@ -5,12 +5,12 @@ public class dieukhienai1 : MonoBehaviour
     // Start is called before the first frame update
     public float speed;
     public int addpoint;
-    private dieukhien dieukhien2;
+    private dieukhien pinkston;
     private dieukhienthoigian timemgr;
 
     void Start()
     {
-        dieukhien2 = FindObjectOfType<dieukhien>();
+        pinkston = FindObjectOfType<dieukhien>();
         timemgr = FindObjectOfType<dieukhienthoigian>();
     }
     void OnCollisionEnter2D(Collision2D coll)
@@ -18,7 +18,7 @@ public class dieukhienai1 : MonoBehaviour
         if(coll.gameObject.tag == "Player")
         {
             
-            dieukhien2.Gameover();
+            pinkston.Gameover();
             timemgr.Logscreen ();
             
         }

@@ -6,8 +6,8 @@ public class dieukhienai3 : MonoBehaviour
     public LayerMask daulaground;
     public float groundcheckradius;
     public bool grounded;
-    private dieukhien dieukhien4;
-    private dieukhienthoigian timemgr2;
+    private dieukhien pinkston;
+    private dieukhienthoigian timemgr;
     public Animator anime;
     private bool bibat;
     private bool dabay;
@@ -34,7 +34,7 @@ public class dieukhienai3 : MonoBehaviour
         {
             
 
-            timemgr2.Logscreen ();
+            timemgr.Logscreen ();
             Catching();
             bibat = true;
         }
@@ -53,8 +53,8 @@ public class dieukhienai3 : MonoBehaviour
         bibat = false;
         grounded = false;
         thoigianbay =5;
-        timemgr2 = FindObjectOfType<dieukhienthoigian>();
-        dieukhien4 = FindObjectOfType<dieukhien>();
+        timemgr = FindObjectOfType<dieukhienthoigian>();
+        pinkston = FindObjectOfType<dieukhien>();
         anime= GetComponent<Animator>();
     }
 
@@ -73,9 +73,9 @@ public class dieukhienai3 : MonoBehaviour
         }
         
 
-        if(bibat == true && dieukhien4){
+        if(bibat == true && pinkston){
             // After a catch, the player is moved onto this object every frame until the player is removed.
-            dieukhien4.transform.position = transform.position;
+            pinkston.transform.position = transform.position;
         }
 
         // Exit band is ±300, far wider than the other enemies'.

@@ -6,8 +6,8 @@ public class dieukhienai4 : MonoBehaviour
     public LayerMask daulaground;
     public float groundcheckradius;
     public bool grounded;
-    private dieukhien dieukhien4;
-    private dieukhienthoigian timemgr2;
+    private dieukhien pinkston;
+    private dieukhienthoigian timemgr;
     public Animator anime;
     private bool bibat;
     public int addpoint;
@@ -23,7 +23,7 @@ public class dieukhienai4 : MonoBehaviour
         {
             
 
-            timemgr2.Logscreen ();
+            timemgr.Logscreen ();
             Catching();
             bibat = true;
         }
@@ -52,8 +52,8 @@ public class dieukhienai4 : MonoBehaviour
         // Start fixes addpoint at 2, overriding the inspector.
         addpoint =2;
         bibat = false;
-        timemgr2 = FindObjectOfType<dieukhienthoigian>();
-        dieukhien4 = FindObjectOfType<dieukhien>();
+        timemgr = FindObjectOfType<dieukhienthoigian>();
+        pinkston = FindObjectOfType<dieukhien>();
         anime= GetComponent<Animator>();
     }
 
@@ -69,8 +69,8 @@ public class dieukhienai4 : MonoBehaviour
 
         
 
-        if(bibat == true && dieukhien4){
-            dieukhien4.transform.position = transform.position;
+        if(bibat == true && pinkston){
+            pinkston.transform.position = transform.position;
         }
 
         // Leaving the band above 60 or below -60 awards addpoint.

@@ -6,7 +6,7 @@ public class dieukhienai6 : MonoBehaviour
     public LayerMask daulaground;
     public float groundcheckradius;
     public bool grounded;
-    private dieukhien dieukhien4;
+    private dieukhien pinkston;
     public Animator anime;
     private bool bibat;
     public int addpoint;
@@ -44,7 +44,7 @@ public class dieukhienai6 : MonoBehaviour
     {
         addpoint =2;
         bibat = false;
-        dieukhien4 = FindObjectOfType<dieukhien>();
+        pinkston = FindObjectOfType<dieukhien>();
         anime= GetComponent<Animator>();
         hurt = false;
     }
@@ -63,7 +63,7 @@ public class dieukhienai6 : MonoBehaviour
                 // Destroy is deferred, so batech still runs.
                 if(bibat){
             Destroy(gameObject);
-            dieukhien4.batech();
+            pinkston.batech();
         }
         // While hurt these exit checks are skipped, so no points are given until hurt clears.
         if(transform.position.y > 60){

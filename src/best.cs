@@ -20,7 +20,7 @@ public class best : MonoBehaviour
     {
         // lay diem cao luu len text
        diemcao=PlayerPrefs.GetInt("diemcaox");
-       text.text = string.Empty + diemcao;
+       text.text = "" + diemcao;
     }
     public static void setdiemcao(int diemcaomoi)
     {

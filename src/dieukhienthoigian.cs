@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class dieukhienthoigian : MonoBehaviour {
 	public float startingtime;
-	private UnityEngine.UI.Text textes;
+	private Text textes;
 	public string playmap;
 	GoogleMobileAdsDemoScript adscript;	
 	public GameObject gameoverscreen;
@@ -18,7 +18,7 @@ public class dieukhienthoigian : MonoBehaviour {
 		adscript = Object.FindObjectOfType<GoogleMobileAdsDemoScript>();
 		Time.timeScale = 1f;
 		pinkston = Object.FindObjectOfType<dieukhien>();
-		textes = GetComponent <UnityEngine.UI.Text>();
+		textes = GetComponent <Text>();
 		pinkdie = false;
 
 
